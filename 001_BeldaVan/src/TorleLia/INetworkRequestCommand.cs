@@ -1,0 +1,90 @@
+using System;
+
+using RestSharp;
+
+namespace TorleLia
+{
+    public abstract class INetworkRequestCommand : ICommand
+    {
+        protected RestClient m_cRestClient;
+        protected RestRequest m_rRequest;
+        /// <summary>
+        /// The whole argument set is sent as one JSON string under this parameter name.
+        /// </summary>
+        protected const string ToServerParamName = "toServer";
+
+        public INetworkRequestCommand()
+        {
+        }
+
+        protected RestRequest CreateRequest(string iRestName)
+        {
+            RestRequest m_rRestRequest = new RestRequest(iRestName);
+
+            m_rRestRequest.RequestFormat = DataFormat.Json;
+            m_rRestRequest.Method = Method.POST;
+
+            // Forces JSON deserialization whatever content type the server sends.
+            m_rRestRequest.OnBeforeDeserialization = resp =>
+            {
+                resp.ContentType = "application/json";
+            };
+
+            return m_rRestRequest;
+        }
+
+        /// <summary>
+        /// CreateRequest must have set m_rRequest first; null arguments send an empty set.
+        /// </summary>
+        public void SerializeArguments(InformationData iArgs)
+        {
+            if (iArgs == null)
+                iArgs = new InformationData();
+
+            m_rRequest.AddParameter(ToServerParamName, m_rRequest.JsonSerializer.Serialize(iArgs));
+
+            // Logs only the first parameter, which is the payload when no other was added earlier.
+            System.Console.WriteLine("\n -> " + m_rRequest.Parameters[0].ToString());
+        }
+
+        protected void FillResponseCodeStatus<T>(RestResponse<T> iRestResponse, ref ResponseResult iResponseResult)
+        {
+            if (iRestResponse.ResponseStatus == ResponseStatus.Completed)
+            {
+                System.Console.WriteLine("\n------");
+                System.Console.WriteLine(iResponseResult.GetType());
+                System.Console.WriteLine(iRestResponse.Content);
+                System.Console.WriteLine(iResponseResult.ToString());
+                System.Console.WriteLine("------\n");
+
+                // A completed request with success false still becomes an error status through the
+                // parsed code.
+                if (!iResponseResult.success)
+                    iResponseResult.SetAndParseCodeError();
+            }
+            else
+            {
+                // Error with 404 is file not found, error with empty content is lost connection,
+                // anything else is a generic error.
+                if (iRestResponse.ResponseStatus == ResponseStatus.Error &&
+                            iRestResponse.StatusCode == System.Net.HttpStatusCode.NotFound)
+                {
+                    iResponseResult.Status = ResponseResult.RESPONDSTATUS.RS_FILE_NOT_FOUND;
+                }
+                else if (iRestResponse.ResponseStatus == ResponseStatus.Error && iRestResponse.Content == string.Empty)
+                {
+                    iResponseResult.Status = ResponseResult.RESPONDSTATUS.RS_CONNECTION_ERROR;
+                }
+                else
+                {
+                    iResponseResult.Status = ResponseResult.RESPONDSTATUS.RS_GENERIC_ERROR;
+
+                    System.Console.WriteLine("------");
+                    System.Console.WriteLine("[" + iResponseResult.GetType().ToString() + "]" + iRestResponse.ErrorMessage);
+                    System.Console.WriteLine("[Content] : " + iRestResponse.Content);
+                    System.Console.WriteLine("------");
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,43 @@
+// Stand-in for Android.Runtime's attributes and the IJavaObject contract.
+using System;
+
+namespace Android.Runtime
+{
+    public interface IJavaObject : IDisposable
+    {
+        IntPtr Handle { get; }
+    }
+
+    public enum JniHandleOwnership
+    {
+        DoNotTransfer = 0,
+        TransferLocalRef = 1,
+        TransferGlobalRef = 2
+    }
+
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = false)]
+    public sealed class RegisterAttribute : Attribute
+    {
+        public RegisterAttribute(string iName)
+        {
+            Name = iName;
+        }
+
+        public RegisterAttribute(string iName, string iSignature, string iConnector)
+        {
+            Name = iName;
+            Signature = iSignature;
+            Connector = iConnector;
+        }
+
+        public string Name { get; }
+        public string Signature { get; }
+        public string Connector { get; }
+        public bool DoNotGenerateAcw { get; set; }
+    }
+
+    [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue)]
+    public sealed class GeneratedEnumAttribute : Attribute
+    {
+    }
+}

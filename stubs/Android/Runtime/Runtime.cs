@@ -41,3 +41,21 @@ namespace Android.Runtime
     {
     }
 }
+
+namespace Android.Runtime
+{
+    /// <summary>
+    /// Names the app's Resource class, as Resource.designer.cs declares it.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Assembly)]
+    public sealed class ResourceDesignerAttribute : Attribute
+    {
+        public ResourceDesignerAttribute(string iFullName)
+        {
+            FullName = iFullName;
+        }
+
+        public string FullName { get; }
+        public bool IsApplication { get; set; }
+    }
+}

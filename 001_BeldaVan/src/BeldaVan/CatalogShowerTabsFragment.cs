@@ -11,7 +11,6 @@ using Android.Support.V4.View;
 using Android.Support.Design.Widget;
 using Android.Support.V7.Widget;
 using TorleLia;
-using AndroidUtils;
 using AndroidHUD;
 using Android.Support.V4.App;
 

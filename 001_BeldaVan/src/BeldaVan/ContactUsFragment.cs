@@ -114,7 +114,7 @@ namespace BeldaVan
         /// </summary>
         private string CheckForConsistency()
         {
-            if (InputChecker.CheckEmail (m_txtEmail.Text) != InputChecker.EmailErrors.NoError)
+            if (InputChecker.CheckEmail (m_txtEmail.Text) != InputChecker.CHECKERROR.CE_OK)
             {
                 return Resources.GetString (Resource.String.EmailFormatErrorText);
             }

@@ -11,7 +11,6 @@ using AndroidHUD;
 using Android.Views;
 using Android.Preferences;
 using Android.Support.V7.Widget;
-using AndroidUtils;
 
 namespace BeldaVan
 {
@@ -173,11 +172,11 @@ namespace BeldaVan
         /// </summary>
         string CheckForConsistency()
         {
-            if (InputChecker.CheckEmail(m_txtEmailFrom.Text) != InputChecker.WRONG_STATES.NOT_WRONG)
+            if (InputChecker.CheckEmail(m_txtEmailFrom.Text) != InputChecker.CHECKERROR.CE_OK)
             {
                 return Resources.GetString(Resource.String.common_wrongmail_text);
             }
-            if (InputChecker.CheckEmail(m_txtEmailTo.Text) != InputChecker.WRONG_STATES.NOT_WRONG)
+            if (InputChecker.CheckEmail(m_txtEmailTo.Text) != InputChecker.CHECKERROR.CE_OK)
             {
                 return Resources.GetString(Resource.String.common_wrongmail_text);
             }

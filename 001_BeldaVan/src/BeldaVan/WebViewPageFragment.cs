@@ -9,7 +9,6 @@ using Android.Widget;
 using Android.Webkit;
 using TorleLia;
 using System.Threading.Tasks;
-using AndroidUtils;
 using AndroidHUD;
 using Android.Support.V4.App;
 

@@ -23,6 +23,7 @@ namespace TorleLia
 
             m_rRestRequest.RequestFormat = DataFormat.Json;
             m_rRestRequest.Method = Method.POST;
+            m_rRestRequest.JsonSerializer = new RestSharp.Serialization.Json.JsonSerializer();
 
             // Forces JSON deserialization whatever content type the server sends.
             m_rRestRequest.OnBeforeDeserialization = resp =>

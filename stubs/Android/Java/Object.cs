@@ -8,11 +8,20 @@ namespace Java.Lang
     public class Object : IJavaObject, IDisposable
     {
         IntPtr m_pHandle;
+        readonly bool m_bOwnPeer;
 
+        /// <summary>
+        /// A managed object: it is its own Java object.
+        /// </summary>
         public Object()
         {
+            m_bOwnPeer = true;
         }
 
+        /// <summary>
+        /// A wrapper of the Java object behind the handle; with no handle, the caller makes the
+        /// Java object and sets it.
+        /// </summary>
         public Object(IntPtr iHandle, JniHandleOwnership iTransfer)
         {
             SetHandle(iHandle, iTransfer);
@@ -25,7 +34,7 @@ namespace Java.Lang
         {
             get
             {
-                if (m_pHandle == IntPtr.Zero)
+                if (m_pHandle == IntPtr.Zero && m_bOwnPeer)
                     m_pHandle = JNIEnv.NewPeerHandle(this);
                 return m_pHandle;
             }

@@ -31,5 +31,20 @@ namespace Lorvozo.Tests
             lock (m_bdServer)
                 Assert.Single(m_bdServer.Devices, d => d.PushId == sPushId);
         }
+
+        [Fact]
+        public void OfflineStartOffersRetry()
+        {
+            m_dDevice.Connected = false;
+            m_dDevice.Launch();
+            Assert.Contains("HUD error: \"No internet connection. Tap to try again.\"", m_dDevice.Screen());
+            Assert.Contains("== SplashActivity", Run("hud"));
+
+            m_dDevice.Connected = true;
+            Assert.Contains("== MainActivity \"Catalog\"", Run("hud"));
+            string sPushId = Preference("pushid");
+            lock (m_bdServer)
+                Assert.Contains(m_bdServer.Devices, d => d.PushId == sPushId);
+        }
     }
 }

@@ -225,6 +225,7 @@ namespace Android.App
             aNew.PerformCreate();
             if (!aNew.IsFinishing)
                 aNew.PerformResume();
+            Console.WriteLine("I/ActivityManager: Displayed " + PackageName + "/" + tActivity.FullName);
 
             // A NoHistory activity leaves the stack once another shows.
             if (aTop != null && aTop.NoHistory && m_lStack.Contains(aTop))

@@ -49,11 +49,6 @@ namespace Android.App
             get { return m_bAlive; }
         }
 
-        public DeviceScheduler Scheduler
-        {
-            get { return m_dsScheduler; }
-        }
-
         public Activity Top
         {
             get { return m_lStack.Count == 0 ? null : m_lStack[m_lStack.Count - 1]; }

@@ -99,11 +99,6 @@ namespace Android.App
             return iId;
         }
 
-        public bool TryId(string iName, out int oId)
-        {
-            return Kind("id").TryGetValue(iName, out oId);
-        }
-
         public string GetString(int iId, string iLanguage)
         {
             return String(NameOf(iId, "string"), iLanguage);

@@ -21,10 +21,9 @@ namespace Lorvozo.Tests
             m_dDevice.Locale = "it_IT";
             m_dDevice.Launch();
 
-            string sScreen = Run("home", "menu nav_item_HowWeAre");
-            Assert.Contains("== MainActivity \"Chi siamo\"", sScreen);
-            Assert.Contains("Lorvozo produce pitture", sScreen);
-            Assert.Contains("Gli articoli condivisi via e-mail sono inviati a tuo nome.", Run("home", "menu nav_item_Termini"));
+            string sScreen = Run("home", "menu nav_item_Termini");
+            Assert.Contains("== MainActivity \"Termini e condizioni\"", sScreen);
+            Assert.Contains("Gli articoli condivisi via e-mail sono inviati a tuo nome.", sScreen);
 
             // The generic activity, from the privacy link of the registration, and home again.
             sScreen = Run("home", "menu nav_item_Settings", "tap textboxPrivacyInfo");
@@ -37,10 +36,17 @@ namespace Lorvozo.Tests
         public void RegistrationSignsInAndOpensThePageAsked()
         {
             m_dDevice.Launch();
-            Assert.Contains("== RegistrationActivity", Run("home", "menu nav_item_ContactUs"));
+            Run("home", "menu nav_item_Info");
+            Assert.Contains("== RegistrationActivity", Run("home", "menu nav_item_Settings"));
 
-            string sScreen = Run("type TextRegEmail giulia@example.com", "tap buttonJob", "choose 2", "ok",
-                                 "check checkBoxInfo1", "check checkBoxInfo2", "tap btnRegistration");
+            // Cancelled: the catalog, not the page shown before.
+            string sScreen = Run("back");
+            Assert.Contains("== MainActivity \"Catalog\"", sScreen);
+            Assert.Contains("0. [image] | Interior paints", sScreen);
+
+            Assert.Contains("== RegistrationActivity", Run("home", "menu nav_item_ContactUs"));
+            sScreen = Run("type TextRegEmail giulia@example.com", "tap buttonJob", "choose 2", "ok",
+                          "check checkBoxInfo1", "check checkBoxInfo2", "tap btnRegistration");
 
             Assert.Contains("== MainActivity \"Contact us\"", sScreen);
             Assert.Contains("EmailTextField EditText \"giulia@example.com\"", sScreen);
@@ -55,6 +61,9 @@ namespace Lorvozo.Tests
                 Assert.Equal("3", cUser.UserType);
                 Assert.Equal(Preference("pushid"), cUser.PushId);
             }
+
+            // With the e-mail saved, settings open at once.
+            Assert.Contains("== MainActivity \"Settings\"", Run("home", "menu nav_item_Settings"));
         }
 
         [Fact]

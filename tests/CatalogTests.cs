@@ -28,28 +28,6 @@ namespace Lorvozo.Tests
             Assert.Contains("== MainActivity \"Catalog\"", sScreen);
             Assert.Contains("9. [image] | Anti-mould", sScreen);
         }
-
-        [Fact]
-        public void SettingsAndContactAskForRegistrationFirst()
-        {
-            m_dDevice.Launch();
-            Run("home", "menu nav_item_HowWeAre");
-            Assert.Contains("== RegistrationActivity", Run("home", "menu nav_item_Settings"));
-
-            // Cancelled: the catalog, not the page shown before.
-            string sScreen = Run("back");
-            Assert.Contains("== MainActivity \"Catalog\"", sScreen);
-            Assert.Contains("0. [image] | Interior paints", sScreen);
-
-            sScreen = Run("home", "menu nav_item_ContactUs", "type TextRegEmail anna.rossi@example.com", "tap buttonJob", "choose 1", "ok",
-                          "check checkBoxInfo1", "check checkBoxInfo2", "tap btnRegistration");
-            Assert.Contains("== MainActivity \"Contact us\"", sScreen);
-            Assert.Contains("EmailTextField EditText \"anna.rossi@example.com\"", sScreen);
-            Assert.Equal("anna.rossi@example.com", Preference("email"));
-
-            // With the e-mail saved, settings open at once.
-            Assert.Contains("== MainActivity \"Settings\"", Run("home", "menu nav_item_Settings"));
-        }
     }
 
     /// <summary>

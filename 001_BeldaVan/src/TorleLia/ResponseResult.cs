@@ -12,19 +12,8 @@ namespace TorleLia
             RS_SUCCESS,
             RS_CONNECTION_ERROR,
             RS_FILE_NOT_FOUND,
-            RS_GENERIC_ERROR,
-            /// <summary>
-            /// Error code 1: a parameter is missing or ill-formed.
-            /// </summary>
-            RS_WRONG_PARAMS,
-            /// <summary>
-            /// Error code 2: no such id on the server.
-            /// </summary>
-            RS_NOT_FOUND
+            RS_GENERIC_ERROR
         };
-
-        public const int ERROR_WRONG_PARAMS = 1;
-        public const int ERROR_NOT_FOUND = 2;
         #endregion
 
         public ResponseResult()
@@ -42,22 +31,11 @@ namespace TorleLia
         public RESPONDSTATUS Status { get; set; }
 
         /// <summary>
-        /// Turns the error code into the Status it names; an unknown code is a generic error.
+        /// An answer with success false: the screens name no error code apart, so it is a generic error.
         /// </summary>
         public void SetAndParseCodeError()
         {
-            switch (error)
-            {
-                case ERROR_WRONG_PARAMS:
-                    Status = RESPONDSTATUS.RS_WRONG_PARAMS;
-                    break;
-                case ERROR_NOT_FOUND:
-                    Status = RESPONDSTATUS.RS_NOT_FOUND;
-                    break;
-                default:
-                    Status = RESPONDSTATUS.RS_GENERIC_ERROR;
-                    break;
-            }
+            Status = RESPONDSTATUS.RS_GENERIC_ERROR;
         }
     }
 }

@@ -96,7 +96,6 @@ namespace Lorvozo.Server
     {
         public string PushId { get; set; }
         public string Os { get; set; }
-        public string Lang { get; set; }
     }
 
     /// <summary>

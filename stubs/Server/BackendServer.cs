@@ -467,7 +467,6 @@ namespace Lorvozo.Server
                     iData.Devices.Add(cDevice);
                 }
                 cDevice.Os = sOs;
-                cDevice.Lang = iRequest.Language == "it" ? PV_LANG_IT : PV_LANG_EN;
             }
             return Ok();
         }

@@ -1,10 +1,8 @@
 // Stand-in for the Solnetra Java SDK's com.solnetra.PushManager, which the binding reaches through
 // JNIEnv. Its members carry their Java names, since JNIEnv finds them by Java name and signature.
 // It keeps the push token in the app's preferences (so it outlives the process), and the badge
-// number, launch notification, push history and tracking flags of the app's process; it receives
-// the device's pushes and hands each one to the app.
+// number of the app's process; it receives the device's pushes and hands each one to the app.
 using System;
-using System.Collections.Generic;
 using Android.App;
 using Android.Content;
 using Android.Runtime;
@@ -16,7 +14,6 @@ namespace SolnetraJava
     {
         const string REGISTER_BROAD_CAST_ACTION = "com.solnetra.REGISTER_BROAD_CAST_ACTION";
         const string REGISTER_EVENT = "REGISTER_EVENT";
-        const string UNREGISTER_EVENT = "UNREGISTER_EVENT";
         const string PUSH_RECEIVE_EVENT = "PUSH_RECEIVE_EVENT";
         const string PUSH_MESSAGE_RECEIVE = "action.PUSH_MESSAGE_RECEIVE";
         const string PUSH_DATA = "pw_data_json_string";
@@ -26,18 +23,11 @@ namespace SolnetraJava
         const string PREFERENCES = "solnetra";
         const string PREF_TOKEN = "push_token";
 
-        public static int PUSH_HISTORY_CAPACITY = 16;
-
         static PushManager s_clInstance;
-        static bool s_bMultiNotificationMode;
 
         Context m_cContext;
         PushReceiver m_rReceiver;
         int m_iBadgeNumber;
-        string m_sLaunchNotification;
-        readonly List<string> m_lPushHistory = new List<string>();
-        bool m_bTrackingGeoPushes;
-        bool m_bTrackingBeaconPushes;
 
         PushManager(Context iContext)
         {
@@ -68,11 +58,11 @@ namespace SolnetraJava
         }
 
         /// <summary>
-        /// Each push keeps a notification of its own instead of replacing the last one.
+        /// Each push keeps a notification of its own instead of replacing the last one. The device
+        /// keeps no notifications (a push goes straight to the app), so there is nothing to switch.
         /// </summary>
         public static void setMultiNotificationMode(Context iContext)
         {
-            s_bMultiNotificationMode = true;
         }
 
         /// <summary>
@@ -93,16 +83,6 @@ namespace SolnetraJava
             BroadcastRegistration(REGISTER_EVENT, sToken);
         }
 
-        /// <summary>
-        /// Forgets the token and tells the app's registration receiver.
-        /// </summary>
-        public void unregisterForPushNotifications()
-        {
-            string sToken = getPushToken(m_cContext);
-            Preferences(m_cContext).Edit().Remove(PREF_TOKEN).Apply();
-            BroadcastRegistration(UNREGISTER_EVENT, sToken);
-        }
-
         public int getBadgeNumber()
         {
             return m_iBadgeNumber;
@@ -113,67 +93,13 @@ namespace SolnetraJava
             m_iBadgeNumber = iBadgeNumber;
         }
 
-        public void addBadgeNumber(int iDelta)
-        {
-            m_iBadgeNumber += iDelta;
-        }
-
         /// <summary>
-        /// The JSON of the push whose notification started the app, or null.
-        /// </summary>
-        public string getLaunchNotification()
-        {
-            return m_sLaunchNotification;
-        }
-
-        public void clearLaunchNotification()
-        {
-            m_sLaunchNotification = null;
-        }
-
-        /// <summary>
-        /// The JSON of the last pushes received, oldest first.
-        /// </summary>
-        public List<string> getPushHistory()
-        {
-            return new List<string>(m_lPushHistory);
-        }
-
-        public void clearPushHistory()
-        {
-            m_lPushHistory.Clear();
-        }
-
-        public void startTrackingGeoPushes()
-        {
-            m_bTrackingGeoPushes = true;
-        }
-
-        public void stopTrackingGeoPushes()
-        {
-            m_bTrackingGeoPushes = false;
-        }
-
-        public void startTrackingBeaconPushes()
-        {
-            m_bTrackingBeaconPushes = true;
-        }
-
-        public void stopTrackingBeaconPushes()
-        {
-            m_bTrackingBeaconPushes = false;
-        }
-
-        /// <summary>
-        /// A push from the device: kept in the history and counted on the badge, then broadcast
-        /// to the app's message receiver when it has one, otherwise shown as a notification the
-        /// user taps: the launcher activity starts with the push.
+        /// A push from the device: counted on the badge, then broadcast to the app's message
+        /// receiver when it has one, otherwise shown as a notification the user taps: the
+        /// launcher activity starts with the push.
         /// </summary>
         void OnPushReceived(string iJson)
         {
-            m_lPushHistory.Add(iJson);
-            while (m_lPushHistory.Count > PUSH_HISTORY_CAPACITY)
-                m_lPushHistory.RemoveAt(0);
             m_iBadgeNumber++;
 
             string sAction = m_cContext.PackageName + "." + PUSH_MESSAGE_RECEIVE;
@@ -185,7 +111,6 @@ namespace SolnetraJava
             }
             else
             {
-                m_sLaunchNotification = iJson;
                 Intent iLaunch = m_cContext.PackageManager.GetLaunchIntentForPackage(m_cContext.PackageName);
                 iLaunch.PutExtra(PUSH_RECEIVE_EVENT, iJson);
                 m_cContext.StartActivity(iLaunch);

@@ -7,7 +7,6 @@ namespace Android.App
 {
     public enum AlarmType
     {
-        RtcWakeup = 0,
         Rtc = 1
     }
 

@@ -18,8 +18,6 @@ namespace Android.Content
     {
         ISharedPreferencesEditor PutString(string iKey, string iValue);
 
-        ISharedPreferencesEditor Remove(string iKey);
-
         void Apply();
     }
 
@@ -80,12 +78,6 @@ namespace Android.Content
             public ISharedPreferencesEditor PutString(string iKey, string iValue)
             {
                 m_dChanges[iKey] = iValue;
-                return this;
-            }
-
-            public ISharedPreferencesEditor Remove(string iKey)
-            {
-                m_dChanges[iKey] = null;
                 return this;
             }
 

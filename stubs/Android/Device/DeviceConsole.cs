@@ -147,7 +147,7 @@ namespace Android.App
                             return sError;
                         if (!int.TryParse(sRest, out int iRow) || iRow < 0 || iRow >= lvList.Rows.Count)
                             return "no row " + sRest + " in " + sArg;
-                        lvList.PerformItemClick(lvList.Rows[iRow], iRow);
+                        lvList.PerformItemClick(iRow);
                         return string.Empty;
                     }
                 case "scroll":

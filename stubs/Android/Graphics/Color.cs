@@ -50,15 +50,12 @@ namespace Android.Graphics
     /// </summary>
     public sealed class Bitmap : Java.Lang.Object
     {
-        internal Bitmap(byte[] iBytes, string iSource)
+        internal Bitmap(byte[] iBytes)
         {
             Bytes = iBytes;
-            Source = iSource;
         }
 
         internal byte[] Bytes { get; }
-
-        internal string Source { get; }
 
         public sealed class Config : Java.Lang.Object
         {

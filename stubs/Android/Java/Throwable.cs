@@ -9,10 +9,6 @@ namespace Java.Lang
     {
         IntPtr m_pHandle;
 
-        public Throwable()
-        {
-        }
-
         public Throwable(string iMessage) : base(iMessage)
         {
         }
@@ -34,10 +30,6 @@ namespace Java.Lang
 
     public class Exception : Throwable
     {
-        public Exception()
-        {
-        }
-
         public Exception(string iMessage) : base(iMessage)
         {
         }

@@ -9,7 +9,6 @@ namespace AndroidHUD
     public enum MaskType
     {
         None = 1,
-        Clear = 2,
         Black = 3
     }
 
@@ -29,11 +28,6 @@ namespace AndroidHUD
         internal int Progress { get; private set; }
 
         internal Context Context { get; private set; }
-
-        internal bool HasCallback
-        {
-            get { return m_aClick != null; }
-        }
 
         public void Show(Context iContext, string iStatus = null, int iProgress = -1, MaskType iMaskType = MaskType.Black,
                          TimeSpan? iTimeout = null, Action iClickCallback = null, bool iCentered = true, Action iCancelCallback = null)

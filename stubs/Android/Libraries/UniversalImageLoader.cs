@@ -163,7 +163,7 @@ namespace UniversalImageLoader.Core
                 using (MemoryStream msBytes = new MemoryStream())
                 {
                     sBody.CopyTo(msBytes);
-                    Bitmap bmLoaded = new Bitmap(msBytes.ToArray(), iUri);
+                    Bitmap bmLoaded = new Bitmap(msBytes.ToArray());
                     m_dCache[iUri] = bmLoaded;
                     return bmLoaded;
                 }

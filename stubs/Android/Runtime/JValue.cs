@@ -8,9 +8,6 @@ namespace Android.Runtime
     {
         bool m_bZ;
         int m_iI;
-        long m_lJ;
-        float m_fF;
-        double m_dD;
         IntPtr m_pL;
 
         public JValue(bool iValue) : this()
@@ -21,21 +18,6 @@ namespace Android.Runtime
         public JValue(int iValue) : this()
         {
             m_iI = iValue;
-        }
-
-        public JValue(long iValue) : this()
-        {
-            m_lJ = iValue;
-        }
-
-        public JValue(float iValue) : this()
-        {
-            m_fF = iValue;
-        }
-
-        public JValue(double iValue) : this()
-        {
-            m_dD = iValue;
         }
 
         /// <summary>
@@ -58,9 +40,6 @@ namespace Android.Runtime
         {
             if (iType == typeof(bool)) return m_bZ;
             if (iType == typeof(int)) return m_iI;
-            if (iType == typeof(long)) return m_lJ;
-            if (iType == typeof(float)) return m_fF;
-            if (iType == typeof(double)) return m_dD;
             return JNIEnv.Target(m_pL);
         }
     }

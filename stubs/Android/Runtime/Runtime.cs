@@ -11,8 +11,7 @@ namespace Android.Runtime
     public enum JniHandleOwnership
     {
         DoNotTransfer = 0,
-        TransferLocalRef = 1,
-        TransferGlobalRef = 2
+        TransferLocalRef = 1
     }
 
     [AttributeUsage(AttributeTargets.All, AllowMultiple = false)]

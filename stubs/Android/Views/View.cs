@@ -17,7 +17,6 @@ namespace Android.Views
     [Flags]
     public enum GravityFlags
     {
-        Left = 3,
         Start = 8388611
     }
 

@@ -10,9 +10,7 @@ namespace Android.Widget
 {
     public enum ScrollState
     {
-        Idle = 0,
-        TouchScroll = 1,
-        Fling = 2
+        Idle = 0
     }
 
     public interface IListAdapter
@@ -51,25 +49,19 @@ namespace Android.Widget
 
         public event EventHandler<ItemClickEventArgs> ItemClick;
 
-        internal void PerformItemClick(View iView, int iPosition)
+        internal void PerformItemClick(int iPosition)
         {
-            ItemClick?.Invoke(this, new ItemClickEventArgs(this, iView, iPosition, iPosition));
+            ItemClick?.Invoke(this, new ItemClickEventArgs(iPosition));
         }
 
         public class ItemClickEventArgs : EventArgs
         {
-            public ItemClickEventArgs(AdapterView iParent, View iView, int iPosition, long iId)
+            public ItemClickEventArgs(int iPosition)
             {
-                Parent = iParent;
-                View = iView;
                 Position = iPosition;
-                Id = iId;
             }
 
-            public AdapterView Parent { get; }
-            public View View { get; }
             public int Position { get; }
-            public long Id { get; }
         }
     }
 
@@ -83,18 +75,16 @@ namespace Android.Widget
 
         internal void RaiseScrollStateChanged(ScrollState iState)
         {
-            ScrollStateChanged?.Invoke(this, new ScrollStateChangedEventArgs(this, iState));
+            ScrollStateChanged?.Invoke(this, new ScrollStateChangedEventArgs(iState));
         }
 
         public class ScrollStateChangedEventArgs : EventArgs
         {
-            public ScrollStateChangedEventArgs(AbsListView iView, ScrollState iScrollState)
+            public ScrollStateChangedEventArgs(ScrollState iScrollState)
             {
-                View = iView;
                 ScrollState = iScrollState;
             }
 
-            public AbsListView View { get; }
             public ScrollState ScrollState { get; }
         }
     }

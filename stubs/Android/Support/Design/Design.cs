@@ -49,18 +49,15 @@ namespace Android.Support.Design.Widget
 
         internal void Select(IMenuItem iItem)
         {
-            NavigationItemSelected?.Invoke(this, new NavigationItemSelectedEventArgs(true, iItem));
+            NavigationItemSelected?.Invoke(this, new NavigationItemSelectedEventArgs(iItem));
         }
 
         public class NavigationItemSelectedEventArgs : EventArgs
         {
-            public NavigationItemSelectedEventArgs(bool iHandled, IMenuItem iMenuItem)
+            public NavigationItemSelectedEventArgs(IMenuItem iMenuItem)
             {
-                Handled = iHandled;
                 MenuItem = iMenuItem;
             }
-
-            public bool Handled { get; set; }
 
             public IMenuItem MenuItem { get; }
         }

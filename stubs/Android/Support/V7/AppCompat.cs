@@ -15,9 +15,11 @@ namespace Android.Support.V7.App
             get { return m_abActionBar; }
         }
 
+        /// <summary>
+        /// The console shows SupportActionBar's title and home button in the toolbar's place.
+        /// </summary>
         public void SetSupportActionBar(V7.Widget.Toolbar iToolbar)
         {
-            m_abActionBar.Toolbar = iToolbar;
         }
     }
 
@@ -26,8 +28,6 @@ namespace Android.Support.V7.App
     /// </summary>
     public class ActionBar : Java.Lang.Object
     {
-        internal V7.Widget.Toolbar Toolbar { get; set; }
-
         internal bool HomeAsUp { get; private set; }
 
         internal bool Hidden { get; private set; }

@@ -48,6 +48,30 @@ namespace TorleLia
             System.Console.WriteLine("\n -> " + m_rRequest.Parameters[0].ToString());
         }
 
+        /// <summary>
+        /// Sends the arguments and reads the answer as T, with its status filled in.
+        /// </summary>
+        protected ResponseResult ExecuteRequest<T>(InformationData iArgs) where T : ResponseResult, new()
+        {
+            SerializeArguments(iArgs);
+
+            // The cast assumes Execute returns a RestResponse; any other IRestResponse type would
+            // throw here.
+            var response = (RestResponse<T>)m_cRestClient.Execute<T>(m_rRequest);
+
+            ResponseResult result = response.Data;
+
+            // Data is null when the body is missing or fails to deserialize, so an empty result
+            // still carries status.
+            if (result == null)
+                result = new T();
+
+            // Status codes are copied from the raw response onto the result in every case.
+            FillResponseCodeStatus(response, ref result);
+
+            return result;
+        }
+
         protected void FillResponseCodeStatus<T>(RestResponse<T> iRestResponse, ref ResponseResult iResponseResult)
         {
             if (iRestResponse.ResponseStatus == ResponseStatus.Completed)

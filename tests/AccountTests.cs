@@ -139,6 +139,8 @@ namespace Lorvozo.Tests
             Assert.Contains(EMAIL, Run("tap btnRegistration"));
             Assert.Contains(EMAIL, Run("hud", "type TextRegEmail luca@example", "tap btnRegistration"));
             Assert.Contains("HUD toast: \"Please choose your job.\"", Run("hud", "type TextRegEmail luca@example.com", "tap btnRegistration"));
+            // A picker closed without ok chooses nothing.
+            Assert.Contains("HUD toast: \"Please choose your job.\"", Run("hud", "tap buttonJob", "back", "tap btnRegistration"));
             Assert.Contains(CONSENT, Run("hud", "tap buttonJob", "ok", "check checkBoxInfo1", "tap btnRegistration"));
             string sScreen = Run("hud", "check checkBoxInfo1", "check checkBoxInfo2", "tap btnRegistration");
 
@@ -161,6 +163,8 @@ namespace Lorvozo.Tests
             string sScreen = Run("hud", "type EmailTextField elena.b@example.com", "tap btnSendSettings");
 
             Assert.Contains("HUD toast: \"Please choose your job.\"", sScreen);
+            // Online again, a picker closed without ok chooses nothing.
+            Assert.Contains("HUD toast: \"Please choose your job.\"", Run("hud", "network on", "tap btnSelectJob", "back", "tap btnSendSettings"));
             Assert.Equal("elena@example.com", Preference("email"));
             lock (m_bdServer)
                 Assert.DoesNotContain(m_bdServer.Users, u => u.Email == "elena.b@example.com");
@@ -179,6 +183,42 @@ namespace Lorvozo.Tests
             Assert.Contains("== MainActivity \"Settings\"", Run("hud"));
             Assert.Same(pApp, m_dDevice.Process);
             Assert.True(pApp.Alive);
+        }
+
+        [Fact]
+        public void JobPickersKeepTheTypeWhoseIdIsOne()
+        {
+            UserTypeEntry cArchitect;
+            lock (m_bdServer)
+            {
+                // Id 1 last, so that it is not the server's first type.
+                cArchitect = m_bdServer.Catalog.userTypes.Single(u => u.id == "1");
+                m_bdServer.Catalog.userTypes.Remove(cArchitect);
+                m_bdServer.Catalog.userTypes.Add(cArchitect);
+            }
+            try
+            {
+                m_dDevice.Launch();
+                Run("home", "menu nav_item_Settings", "type TextRegEmail ugo@example.com", "tap buttonJob", "choose 3", "ok",
+                    "check checkBoxInfo1", "check checkBoxInfo2", "tap btnRegistration");
+                Assert.Equal("1", Preference("usertype"));
+                Assert.Equal("Architect", Preference("usertypedesc"));
+
+                string sScreen = Run("tap btnSelectJob", "ok", "tap btnSendSettings");
+
+                Assert.Contains("HUD success: \"Settings saved.\"", sScreen);
+                Assert.Contains("spinCategories EditText \"Architect\"", sScreen);
+                lock (m_bdServer)
+                    Assert.Equal("1", m_bdServer.Users.Single(u => u.Email == "ugo@example.com").UserType);
+            }
+            finally
+            {
+                lock (m_bdServer)
+                {
+                    m_bdServer.Catalog.userTypes.Remove(cArchitect);
+                    m_bdServer.Catalog.userTypes.Insert(0, cArchitect);
+                }
+            }
         }
     }
 }

@@ -44,6 +44,22 @@ namespace Lorvozo.Tests
         }
 
         [Fact]
+        public void NotificationsLoadTheNextPageOnScrollingToTheEnd()
+        {
+            m_dDevice.Launch();
+            lock (m_bdServer)
+                for (int i = 0; i < 8; ++i)
+                    m_bdServer.Catalog.notifications.Add(Notification("8" + i, Preference("pushid"), "Sample " + i));
+
+            // Offline the first page fails, and scrolling the empty list asks for nothing.
+            string sScreen = Run("network off", "home", "menu nav_item_Notifications", "scroll List");
+            Assert.Contains("HUD error: \"Connection error. Please check your connection.\"", sScreen);
+
+            Assert.Contains("List ListView: 10 rows", Run("network on", "hud"));
+            Assert.Contains("List ListView: 12 rows", Run("scroll List"));
+        }
+
+        [Fact]
         public void APushIsKeptAndOpensItsNotification()
         {
             m_dDevice.Launch();

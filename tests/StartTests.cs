@@ -38,6 +38,8 @@ namespace Lorvozo.Tests
             m_dDevice.Connected = false;
             m_dDevice.Launch();
             Assert.Contains("HUD error: \"No internet connection. Tap to try again.\"", m_dDevice.Screen());
+            // Left before it could register, then started again from the icon.
+            Assert.Contains("== SplashActivity", Run("back", "start"));
             Assert.Contains("== SplashActivity", Run("hud"));
 
             m_dDevice.Connected = true;

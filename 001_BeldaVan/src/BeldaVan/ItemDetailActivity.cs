@@ -184,6 +184,12 @@ namespace BeldaVan
             });
         }
 
+        protected override void OnDestroy()
+        {
+            base.OnDestroy();
+            AndHUD.Shared.Dismiss(this);
+        }
+
         private void PerformConnectionLost()
         {
             AndHUD.Shared.ShowError( this

@@ -131,8 +131,7 @@ namespace BeldaVan
         {
             AndroidHUD.AndHUD.Shared.ShowToast(Activity ,Resources.GetString(Resource.String.MessageOperationISInProgress),AndroidHUD.MaskType.Black);
 
-            // Runs after every earlier request; the result fields are shared, so requests must not
-            // overlap.
+            // Runs after every earlier request, so pages are asked for in order.
             m_tTask = m_tTask.ContinueWith((Task t) =>
                 {
                     TorleLia.InformationData id = new TorleLia.InformationData();
@@ -145,7 +144,8 @@ namespace BeldaVan
 
                     id.AddParam(TorleLia.ParamsInfo.PK_PAGENUM, m_iCurrentPage.ToString());
                     id.AddParam(TorleLia.ParamsInfo.PK_PAGELIMIT, "10");
-                    m_clrResponseResult = (TorleLia.CategoryListResponseResult)TorleLia.FrontController.Instance.Execute(TorleLia.CommandType.COMMANDREQUEST.CR_ASYNC_GETCATEGORY, id);
+                    // A local, so a later request cannot overwrite it before this page is shown.
+                    TorleLia.CategoryListResponseResult m_clrResponseResult = (TorleLia.CategoryListResponseResult)TorleLia.FrontController.Instance.Execute(TorleLia.CommandType.COMMANDREQUEST.CR_ASYNC_GETCATEGORY, id);
                     
                     Activity.RunOnUiThread(() => 
                     {
@@ -226,9 +226,9 @@ namespace BeldaVan
         {
             if (iScrollState == ScrollState.Idle)
             {
-                // Loads more only when scrolling stops on the last row; the end flag stops further
-                // requests.
-                if (m_lListView.LastVisiblePosition == m_lListView.Adapter.Count - 1 && !m_bNoMoreElem)
+                // Loads more only when scrolling stops on the last row of a loaded list; the end flag
+                // stops further requests.
+                if (m_lListView.Adapter != null && m_lListView.LastVisiblePosition == m_lListView.Adapter.Count - 1 && !m_bNoMoreElem)
                 {
                     m_iCurrentPage++;
                     GetAndFillListFromNetwork();

@@ -124,7 +124,8 @@ namespace BeldaVan
                 // the end-of-list check misreads a full page.
                 clrInfoData.AddParam(ParamsInfo.PK_PAGELIMIT, "10");
                 clrInfoData.AddParam(ParamsInfo.PK_ARTICLE_ID, this.Intent.GetStringExtra(ParamsInfo.PK_CAT_ID));
-                m_clrResponseResult = FrontController.Instance.Execute(CommandType.COMMANDREQUEST.CR_ASYNC_GETITEMLIST, clrInfoData) as ItemListResponseResult;
+                // A local, so a later request cannot overwrite it before this page is shown.
+                ItemListResponseResult m_clrResponseResult = FrontController.Instance.Execute(CommandType.COMMANDREQUEST.CR_ASYNC_GETITEMLIST, clrInfoData) as ItemListResponseResult;
 
                 switch (m_clrResponseResult.Status)
                 {
@@ -212,7 +213,7 @@ namespace BeldaVan
         /// </summary>
         protected void OnScrollStateChange(ScrollState iScrollState)
         {   
-            if(iScrollState == ScrollState.Idle 
+            if(iScrollState == ScrollState.Idle && m_lListView.Adapter != null
                 && m_lListView.LastVisiblePosition == m_lListView.Adapter.Count - 1
                 && !m_bNoMoreElem)
             {

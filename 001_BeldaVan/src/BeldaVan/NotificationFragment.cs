@@ -23,7 +23,7 @@ namespace BeldaVan
         private System.Threading.Tasks.Task m_tTask;
         private View m_vView;
         /// <summary>
-        /// Page size actually sent comes from ParamsInfo.PV_PAGELIMIT; this field is not read.
+        /// Must match ParamsInfo.PV_PAGELIMIT, the page size sent; a shorter page ends paging.
         /// </summary>
         private int m_iPageLimit = 10;
         private string m_sUserID;
@@ -110,7 +110,8 @@ namespace BeldaVan
                     ISharedPreferences prefs = Android.Preferences.PreferenceManager.GetDefaultSharedPreferences (Activity);
                     m_sUserID = prefs.GetString (ParamsInfo.PK_USERID, String.Empty);
                     cData.AddParam (ParamsInfo.PK_PUSHWOOHID, prefs.GetString (ParamsInfo.PK_PUSHWOOHID, String.Empty));
-                    m_clrResponseResult = (NotificationListResponseResult)FrontController.Instance.Execute (CommandType.COMMANDREQUEST.CR_ASYNC_GETNOTIFICATIONS, cData);
+                    // A local, so a later request cannot overwrite it before this page is shown.
+                    NotificationListResponseResult m_clrResponseResult = (NotificationListResponseResult)FrontController.Instance.Execute (CommandType.COMMANDREQUEST.CR_ASYNC_GETNOTIFICATIONS, cData);
                     this.Activity.RunOnUiThread(()=>{
                         AndHUD.Shared.Dismiss(Activity);
 
@@ -134,17 +135,19 @@ namespace BeldaVan
                                 {
                                     m_lNotificationsList.AddRange(m_clrResponseResult.data.notifications);
                                 }
-                                // Opens the requested notification after every non-empty load, not
-                                // only the first one.
+                                // Opens the requested notification once, after the first non-empty
+                                // load that follows the request.
                                 if(!string.IsNullOrEmpty(m_sNotToOpen))
                                 {
                                     Android.Content.Intent intent = new Android.Content.Intent(Activity, typeof(WebViewPageNotificationActivity));
                                     intent.PutExtra(ParamsInfo.PK_NOTFIC_ID, m_sNotToOpen);
                                     StartActivity(intent);
+                                    m_sNotToOpen = string.Empty;
                                 }
-                                // Set after any non-empty page, so scrolling to the end never asks
-                                // for another page until a refresh clears it.
-                                m_bNoMoreElem = true;
+                                // A short page is the last one, so scrolling to the end stops asking
+                                // for more until a refresh clears it.
+                                if(m_clrResponseResult.data.notifications.Count < m_iPageLimit)
+                                    m_bNoMoreElem = true;
                                 m_aNotificationsAdapter.NotifyDataSetChanged();
                                 m_tvEmptyView.Visibility = ViewStates.Gone;
                             }
@@ -187,9 +190,9 @@ namespace BeldaVan
 
         protected void OnScrollStateChange(Android.Widget.ScrollState iScrollState)
         {
-            // Loads the next page only when scrolling stopped on the last row and more pages are
-            // still expected.
-            if (iScrollState == Android.Widget.ScrollState.Idle && 
+            // Loads the next page only when scrolling stopped on the last row of a loaded list and
+            // more pages are still expected.
+            if (iScrollState == Android.Widget.ScrollState.Idle && m_lListView.Adapter != null &&
                 m_lListView.LastVisiblePosition == m_lListView.Adapter.Count - 1 &&
                 !m_bNoMoreElem) 
             {

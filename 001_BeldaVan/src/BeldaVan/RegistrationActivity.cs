@@ -208,11 +208,8 @@ namespace BeldaVan
                                     arJobs[i] = clrr.data.userTypes[i].label;
                                 }
 
-                                // With no job chosen yet, 1 is used as a placeholder; the OK
-                                // handler then takes the first type returned by the server.
-                                if (m_iJobType == -1)
-                                    m_iJobType = 1;
-
+                                // With no job chosen yet, the first item is preselected and the OK
+                                // handler takes the first type returned by the server.
                                 int iSelectedIndex = 0;
                                 // Preselects the item whose server id matches the current job;
                                 // otherwise the first item is selected.
@@ -236,9 +233,9 @@ namespace BeldaVan
                                 builderJob.SetPositiveButton("ok", delegate(object s, DialogClickEventArgs e)
                                 {
                                     int iTypeToFind = m_iJobType;
-                                    // 1 here means the placeholder, so the first type from the
+                                    // -1 here means no job chosen, so the first type from the
                                     // server is used and its label shown.
-                                    if (m_iJobType == 1)
+                                    if (m_iJobType == -1)
                                     {
                                         m_iJobType = int.Parse(clrr.data.userTypes[0].id);
                                         iTypeToFind = m_iJobType;

@@ -246,7 +246,7 @@ namespace BeldaVan
             // stacking a second one.
             Android.App.PendingIntent intent = Android.App.PendingIntent.GetActivity(Activity, RESTART_ID, launchPintent, Android.App.PendingIntentFlags.UpdateCurrent);
             Android.App.AlarmManager manager = (Android.App.AlarmManager) Activity.GetSystemService(Context.AlarmService);
-            manager.Set(Android.App.AlarmType.Rtc, System.DateTime.Now.Millisecond + 100, intent);
+            manager.Set(Android.App.AlarmType.Rtc, System.DateTimeOffset.Now.ToUnixTimeMilliseconds() + 100, intent);
             // Nothing after this line runs; the alarm set above is what brings the app back.
             Android.OS.Process.KillProcess (Android.OS.Process.MyPid());
         }
@@ -320,12 +320,8 @@ namespace BeldaVan
                                 {
                                     jobs[i] = response.data.userTypes[i].label;
                                 }
-                                // With no job chosen, the lookup below tries id 1; if no entry has
-                                // that id, the first row is preselected.
-                                if(m_iJobType == -1)
-                                {
-                                    m_iJobType = 1;
-                                }
+                                // With no job chosen, or an id no entry has, the first row is
+                                // preselected.
                                 int position = 0;
                                 for(int i=0;i<response.data.userTypes.Count;i++)
                                 {
@@ -343,11 +339,11 @@ namespace BeldaVan
                                     m_spJob.Text = response.data.userTypes[e.Which].label;
                                 });
 
-                                // When the stored id is 1, it is replaced by the id of the first
-                                // entry before the label is refreshed.
+                                // With no job chosen, ok takes the preselected first entry before
+                                // the label is refreshed.
                                 builderJob.SetPositiveButton ("ok", delegate(object sender, DialogClickEventArgs e) {
                                     int finalPick = m_iJobType;
-                                    if(finalPick == 1)
+                                    if(finalPick == -1)
                                     {
                                         this.m_iJobType = int.Parse(response.data.userTypes[0].id);
                                         finalPick = m_iJobType;

@@ -71,6 +71,9 @@ namespace BeldaVan
         // When false the message receiver is never registered, and unregisterReceivers would then
         // fail on it.
         private bool mBroadcastPush = true;
+        // True while the receivers are registered, so each is registered once and only a
+        // registered one is unregistered.
+        private bool mReceiversRegistered = false;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -158,6 +161,8 @@ namespace BeldaVan
             if (NotificationManager == null)
                 NotificationManager = new RemoteNotificationManager();
 
+            // A retry from the error dialog first releases the receivers of the previous Init.
+            unregisterReceivers();
             mMessageReceiver = new LocalMessageBroadcastReceiver();
             mMessageReceiver.activity = this;
             mRegisterReceiver = new LocalRegisterBroadcastReceiver();
@@ -379,6 +384,8 @@ namespace BeldaVan
 
         public void registerReceivers()
         {
+            if (mRegisterReceiver == null || mReceiversRegistered)
+                return;
             // Action names start with the package name so only this app's broadcasts match.
             IntentFilter intentFilter = new IntentFilter(PackageName + ".action.PUSH_MESSAGE_RECEIVE");
 
@@ -389,12 +396,16 @@ namespace BeldaVan
             }
 
             RegisterReceiver(mRegisterReceiver, new IntentFilter(PackageName + ".com.solnetra.REGISTER_BROAD_CAST_ACTION"));
+            mReceiversRegistered = true;
         }
 
         public void unregisterReceivers()
         {
+            if (!mReceiversRegistered)
+                return;
             UnregisterReceiver(mMessageReceiver);
             UnregisterReceiver(mRegisterReceiver);
+            mReceiversRegistered = false;
         }
     }
 }

@@ -106,6 +106,11 @@ namespace BeldaVan
             });
         }
 
+        protected override void OnDestroy()
+        {
+            base.OnDestroy();
+            AndHUD.Shared.Dismiss(this);
+        }
 
         void PerformConnectionLost()
         {

@@ -93,7 +93,8 @@ namespace BeldaVan
                 WebViewResponseResult result = (WebViewResponseResult)FrontController.Instance.Execute(CommandType.COMMANDREQUEST.CR_ASYNC_GETSTATICWEBVIEW,
                     infData);
 
-                (this.Activity as Activity).RunOnUiThread(() =>
+                // Once the fragment is detached there is no activity, and nothing is left to show.
+                (this.Activity as Activity)?.RunOnUiThread(() =>
                 {
                     AndHUD.Shared.Dismiss(this.Activity);
 

@@ -134,6 +134,7 @@ namespace BeldaVan
         protected override void OnDestroy()
         {
             base.OnDestroy();
+            AndHUD.Shared.Dismiss(this);
         }
 
         void OnOkMessageClick()

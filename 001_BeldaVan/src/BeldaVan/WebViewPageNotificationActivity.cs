@@ -137,6 +137,8 @@ namespace BeldaVan
                     }
                 });
             });
+            // A request that throws still replaces the wait message with the error and its retry.
+            m_tTask.ContinueWith(t => RunOnUiThread(PerformConnectionLost), TaskContinuationOptions.OnlyOnFaulted);
         }  
 
         void PerformConnectionLost()
@@ -155,6 +157,7 @@ namespace BeldaVan
         protected override void OnDestroy()
         {
             base.OnDestroy();
+            AndHUD.Shared.Dismiss(this);
         }
 
         void OnOkMessageClick()

@@ -74,7 +74,8 @@ namespace TorleLia
 
         protected void FillResponseCodeStatus<T>(RestResponse<T> iRestResponse, ref ResponseResult iResponseResult)
         {
-            if (iRestResponse.ResponseStatus == ResponseStatus.Completed)
+            // RestSharp marks an answer with HTTP not found as completed, so it is told apart first.
+            if (iRestResponse.ResponseStatus == ResponseStatus.Completed && iRestResponse.StatusCode != System.Net.HttpStatusCode.NotFound)
             {
                 System.Console.WriteLine("\n------");
                 System.Console.WriteLine(iResponseResult.GetType());
@@ -89,10 +90,9 @@ namespace TorleLia
             }
             else
             {
-                // Error with 404 is file not found, error with empty content is lost connection,
-                // anything else is a generic error.
-                if (iRestResponse.ResponseStatus == ResponseStatus.Error &&
-                            iRestResponse.StatusCode == System.Net.HttpStatusCode.NotFound)
+                // 404 is file not found, error with empty content is lost connection, anything else
+                // is a generic error.
+                if (iRestResponse.StatusCode == System.Net.HttpStatusCode.NotFound)
                 {
                     iResponseResult.Status = ResponseResult.RESPONDSTATUS.RS_FILE_NOT_FOUND;
                 }

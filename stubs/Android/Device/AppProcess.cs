@@ -273,10 +273,14 @@ namespace Android.App
             }
         }
 
+        /// <summary>
+        /// As on Android, a receiver that is not registered (or null) throws.
+        /// </summary>
         public void UnregisterReceiver(BroadcastReceiver iReceiver)
         {
             lock (m_lReceivers)
-                m_lReceivers.RemoveAll(r => r.Receiver == iReceiver);
+                if (m_lReceivers.RemoveAll(r => r.Receiver == iReceiver) == 0)
+                    throw new Java.Lang.IllegalArgumentException("Receiver not registered: " + iReceiver);
         }
 
         public bool HasReceiver(string iAction)

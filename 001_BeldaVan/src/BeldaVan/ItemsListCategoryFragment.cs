@@ -32,7 +32,6 @@ namespace BeldaVan
         private int m_iPageLimit = 10;
         private bool m_bNoMoreElem = false;
 
-        private TorleLia.CategoryListResponseResult m_clrResponseResult;
         private ItemsListCategoryShowerAdapter m_ilcCatergoryAdapter;
 
         private List<TorleLia.CategoryModel> m_lCategoryModelList;

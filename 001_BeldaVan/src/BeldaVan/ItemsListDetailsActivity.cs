@@ -33,7 +33,6 @@ namespace BeldaVan
     [Activity(Label = "ItemsListDetailsActivity", ScreenOrientation = ScreenOrientation.Portrait)]
     public class ItemsListDetailsActivity : AppCompatActivity
     {
-        private ItemListResponseResult m_clrResponseResult;
         private ListView m_lListView;
         private Task m_tTask;
         private ItemsListDetailsShowerAdapter m_ilcCatergoryAdapter;

@@ -17,7 +17,6 @@ namespace BeldaVan
     /// </summary>
     public class NotificationFragment : Android.Support.V4.App.Fragment
     {
-        private NotificationListResponseResult m_clrResponseResult;
         private NotificationListAdapter m_aNotificationsAdapter;
         private List<NotificationModel> m_lNotificationsList;
         private System.Threading.Tasks.Task m_tTask;

@@ -56,7 +56,7 @@ namespace Lorvozo.Server
         const string PK_EMAIL_MESSAGE = "message";
         const string PK_USERID = "iduser";
         const string PK_USERSTYPE = "usertype";
-        const string PK_PUSHWOOHID = "pushid";
+        const string PK_PUSHID = "pushid";
         const string PK_OS_ID = "os";
         const string PK_CATTYPE = "cattype";
         const string PK_PAGENUM = "pagenum";
@@ -380,7 +380,7 @@ namespace Lorvozo.Server
                     iData.Users.Add(cUser);
                 }
                 cUser.UserType = sType;
-                cUser.PushId = iRequest.Get(PK_PUSHWOOHID) ?? string.Empty;
+                cUser.PushId = iRequest.Get(PK_PUSHID) ?? string.Empty;
                 cUser.Lang = iRequest.Language == "it" ? PV_LANG_IT : PV_LANG_EN;
                 return Ok(new { iduser = cUser.Id });
             }
@@ -409,8 +409,8 @@ namespace Lorvozo.Server
                 cUser.Email = sEmail;
                 cUser.UserType = sType;
                 cUser.Lang = sLang;
-                if (iRequest.Get(PK_PUSHWOOHID) != null)
-                    cUser.PushId = iRequest.Get(PK_PUSHWOOHID);
+                if (iRequest.Get(PK_PUSHID) != null)
+                    cUser.PushId = iRequest.Get(PK_PUSHID);
                 return Ok();
             }
         }
@@ -451,10 +451,10 @@ namespace Lorvozo.Server
         #region Devices and notifications
         static IResult RegisterDevice(BackendData iData, ServerRequest iRequest)
         {
-            string sPushId = iRequest.Get(PK_PUSHWOOHID);
+            string sPushId = iRequest.Get(PK_PUSHID);
             string sOs = iRequest.Get(PK_OS_ID);
             if (sPushId == null)
-                return Missing(PK_PUSHWOOHID);
+                return Missing(PK_PUSHID);
             if (sOs == null)
                 return Missing(PK_OS_ID);
 
@@ -476,9 +476,9 @@ namespace Lorvozo.Server
         /// </summary>
         static IResult GetNotifications(BackendData iData, ServerRequest iRequest)
         {
-            string sPushId = iRequest.Get(PK_PUSHWOOHID);
+            string sPushId = iRequest.Get(PK_PUSHID);
             if (sPushId == null)
-                return Missing(PK_PUSHWOOHID);
+                return Missing(PK_PUSHID);
             IEnumerable<NotificationEntry> eAll = iData.Catalog.notifications
                 .Where(n => string.IsNullOrEmpty(n.pushid) || n.pushid == sPushId)
                 .OrderByDescending(n => n.date, StringComparer.Ordinal);

@@ -108,7 +108,7 @@ namespace BeldaVan
                     cData.AddParam (ParamsInfo.PK_PAGELIMIT, ParamsInfo.PV_PAGELIMIT);
                     ISharedPreferences prefs = Android.Preferences.PreferenceManager.GetDefaultSharedPreferences (Activity);
                     m_sUserID = prefs.GetString (ParamsInfo.PK_USERID, String.Empty);
-                    cData.AddParam (ParamsInfo.PK_PUSHWOOHID, prefs.GetString (ParamsInfo.PK_PUSHWOOHID, String.Empty));
+                    cData.AddParam (ParamsInfo.PK_PUSHID, prefs.GetString (ParamsInfo.PK_PUSHID, String.Empty));
                     // A local, so a later request cannot overwrite it before this page is shown.
                     NotificationListResponseResult m_clrResponseResult = (NotificationListResponseResult)FrontController.Instance.Execute (CommandType.COMMANDREQUEST.CR_ASYNC_GETNOTIFICATIONS, cData);
                     this.Activity.RunOnUiThread(()=>{

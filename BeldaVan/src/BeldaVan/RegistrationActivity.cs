@@ -119,8 +119,8 @@ namespace BeldaVan
                     id.AddParam(TorleLia.ParamsInfo.PK_USERSTYPE, m_iJobType.ToString());
                     ISharedPreferences prefs = PreferenceManager.GetDefaultSharedPreferences(this);
                     // The stored push id is sent with the sign-up; it is empty when none is saved.
-                    string strPushWoohID = prefs.GetString(TorleLia.ParamsInfo.PK_PUSHWOOHID, string.Empty);
-                    id.AddParam(TorleLia.ParamsInfo.PK_PUSHWOOHID, strPushWoohID);
+                    string strPushID = prefs.GetString(TorleLia.ParamsInfo.PK_PUSHID, string.Empty);
+                    id.AddParam(TorleLia.ParamsInfo.PK_PUSHID, strPushID);
                     TorleLia.SignInResponseResult clrr = (TorleLia.SignInResponseResult)TorleLia.FrontController.Instance.Execute(TorleLia.CommandType.COMMANDREQUEST.CR_ASYNC_SIGNIN, id);
                     RunOnUiThread(()=>
                         {

@@ -184,8 +184,8 @@ namespace BeldaVan
                     ISharedPreferences settings = Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(Activity);
                     // The stored Solnetra id is sent along so the server can keep linking this
                     // device to the user.
-                    string oldSolnetraID = settings.GetString(ParamsInfo.PK_PUSHWOOHID, string.Empty);
-                    cData.AddParam(ParamsInfo.PK_PUSHWOOHID, oldSolnetraID);
+                    string oldSolnetraID = settings.GetString(ParamsInfo.PK_PUSHID, string.Empty);
+                    cData.AddParam(ParamsInfo.PK_PUSHID, oldSolnetraID);
                     ResponseResult SettingsResponse = FrontController.Instance.Execute (CommandType.COMMANDREQUEST.CR_ASYNC_SENDSETTINGS, cData);
                     this.Activity.RunOnUiThread(()=>{
                         AndHUD.Shared.Dismiss(Activity);

@@ -23,7 +23,7 @@ using static TorleLia.ResponseResult;
 namespace BeldaVan
 {
     /// <summary>
-    /// IntentReceiver for receiving a result from SolneTra.
+    /// IntentReceiver for receiving a result from Solnetra.
     /// </summary>
     class LocalMessageBroadcastReceiver : BasePushMessageReceiver
     {
@@ -171,17 +171,17 @@ namespace BeldaVan
             // Registered before Solnetra starts so the registration result is not missed.
             registerReceivers();
 
-            PushManager iPushManager = PushManager.GetInstance(this);
+            PushManager m_clPushManager = PushManager.GetInstance(this);
 
-            iPushManager.OnStartup(this);
+            m_clPushManager.OnStartup(this);
             PushManager.SetMultiNotificationMode(this);
 
-            string m_sPwoodID = PushManager.GetPushToken(this);
+            string m_sPushToken = PushManager.GetPushToken(this);
 
             // With no saved token the device registers first and MainActivity starts after the
             // server report; with a token it starts at once.
-            if (String.IsNullOrEmpty(m_sPwoodID))
-                iPushManager.RegisterForPushNotifications();
+            if (String.IsNullOrEmpty(m_sPushToken))
+                m_clPushManager.RegisterForPushNotifications();
             else
             {
                 Intent intent = new Intent(this, typeof(MainActivity));
@@ -234,19 +234,19 @@ namespace BeldaVan
             ISharedPreferences m_spPreferences = PreferenceManager.GetDefaultSharedPreferences(this);
 
             // The server report is started before the id is saved to preferences.
-            SendSolneTraServerInformation(registrationId);
+            SendSolnetraServerInformation(registrationId);
 
             ISharedPreferencesEditor m_spEditor = m_spPreferences.Edit();
 
-            m_spEditor.PutString(ParamsInfo.PK_PUSHWOOHID, registrationId);
+            m_spEditor.PutString(ParamsInfo.PK_PUSHID, registrationId);
             m_spEditor.Apply();
         }
 
         /// <summary>
-        /// Send the Api fetch for the user operatation system.
+        /// Sends the push token and the operating system to the server.
         /// </summary>
-        /// <param name="iSolnetraID">I push wooshID.</param>
-        private void SendSolneTraServerInformation(string iSolnetraID)
+        /// <param name="iSolnetraID">The push token Solnetra registered.</param>
+        private void SendSolnetraServerInformation(string iSolnetraID)
         {
             AndHUD.Shared.ShowToast(this, this.Resources.GetString(Resource.String.downloading_message), MaskType.Black, null, false);
 
@@ -254,7 +254,7 @@ namespace BeldaVan
             {
                 InformationData m_clrInformation = new InformationData();
 
-                m_clrInformation.AddParam(ParamsInfo.PK_PUSHWOOHID, iSolnetraID);
+                m_clrInformation.AddParam(ParamsInfo.PK_PUSHID, iSolnetraID);
                 m_clrInformation.AddParam(ParamsInfo.PK_OS_ID, ParamsInfo.PV_OS_ANDROID);
 
                 ResponseResult m_clrResponseResult = FrontController.Instance.Execute(CommandType.COMMANDREQUEST.CR_ASYNC_SENDPUSHNOTIFICATION, m_clrInformation);

@@ -15,7 +15,7 @@ namespace TorleLia
         public const string PK_EMAIL_MESSAGE = "message";
         public const string PK_USERID = "iduser";
         public const string PK_USERSTYPE = "usertype";
-        public const string PK_PUSHWOOHID = "pushid";
+        public const string PK_PUSHID = "pushid";
         public const string PK_OS_ID = "os";
         public const string PK_CATTYPE = "cattype";
         public const string PK_PAGENUM = "pagenum";

@@ -42,11 +42,11 @@ namespace BeldaVan
                 m_checkPrivacy = m_vView.FindViewById<CheckBox>(Resource.Id.CheckPrivacy);
                 m_btnSend = m_vView.FindViewById<Button>(Resource.Id.btnSend);
                 m_txtInfoPrivacy = m_vView.FindViewById<TextView>(Resource.Id.txtInfoPrivacy);
-                m_btnSend.Click   += delegate(object e, EventArgs s) { this.ExecuteSendSettings(); };
+                m_btnSend.Click   += delegate(object sender, EventArgs e) { this.ExecuteSendMessage(); };
 
                 // Opens the privacy text in the generic web view screen, titled with the privacy
                 // policy string.
-                m_txtInfoPrivacy.Click += delegate(object e, EventArgs s) { 
+                m_txtInfoPrivacy.Click += delegate(object sender, EventArgs e) { 
 
                     Intent intent = new Intent(Activity, typeof(WebViewPageGenericActivity));
                     intent.PutExtra(ParamsInfo.PK_STATIC_TYPE, ParamsInfo.PK_STATIC_INFO);
@@ -70,7 +70,7 @@ namespace BeldaVan
             AndHUD.Shared.Dismiss(Activity);
         }
 
-        private void ExecuteSendSettings()
+        private void ExecuteSendMessage()
         {
             string errMessage = CheckForConsistency();
             if(errMessage == "ok")
@@ -83,14 +83,14 @@ namespace BeldaVan
                     InformationData cData = new InformationData ();
                     cData.AddParam (ParamsInfo.PK_EMAIL_FROM, m_txtEmail.Text);
                     cData.AddParam (ParamsInfo.PK_EMAIL_MESSAGE, m_txtMessage.Text);
-                    ResponseResult SettingsResponse = FrontController.Instance.Execute (CommandType.COMMANDREQUEST.CR_ASYNC_SENDMESSAGE, cData);
+                    ResponseResult MessageResponse = FrontController.Instance.Execute (CommandType.COMMANDREQUEST.CR_ASYNC_SENDMESSAGE, cData);
                     this.Activity.RunOnUiThread(()=>{
                         // The message and privacy tick are cleared whatever the result, so a
                         // resend needs the terms accepted again.
                         m_txtMessage.Text = string.Empty;
                         m_checkPrivacy.Checked = false;
                         AndHUD.Shared.Dismiss(Activity);
-                        switch(SettingsResponse.Status)
+                        switch(MessageResponse.Status)
                         {
                             case ResponseResult.RESPONDSTATUS.RS_SUCCESS:
                                 AndHUD.Shared.ShowSuccess(Activity, Resources.GetString(Resource.String.MessageSent), MaskType.None, null, OnMessageSent);

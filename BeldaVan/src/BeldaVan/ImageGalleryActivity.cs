@@ -83,7 +83,7 @@ namespace BeldaVan
                     switch (m_clrResponseResult.Status)
                     {
                         case ResponseResult.RESPONDSTATUS.RS_SUCCESS:
-                            viewPager.Adapter = new SamplePagerAdapter(m_clrResponseResult.data.pictures);
+                            viewPager.Adapter = new GalleryPagerAdapter(m_clrResponseResult.data.pictures);
                         break;
 
                         case ResponseResult.RESPONDSTATUS.RS_CONNECTION_ERROR:
@@ -161,11 +161,11 @@ namespace BeldaVan
         }
     
 
-        class SamplePagerAdapter : PagerAdapter
+        class GalleryPagerAdapter : PagerAdapter
         {
             private List<String> m_sUrlList;
 
-            public SamplePagerAdapter(List<String> iUrlList)
+            public GalleryPagerAdapter(List<String> iUrlList)
             {
                 m_sUrlList = iUrlList;
             }

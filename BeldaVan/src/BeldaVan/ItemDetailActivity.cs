@@ -86,15 +86,15 @@ namespace BeldaVan
             // Completed no-op task that starts the request chain.
             m_tTask = Task.Factory.StartNew(() => { } );
 
-            m_btnBack.Click += delegate(object e, EventArgs s) {
+            m_btnBack.Click += delegate(object sender, EventArgs e) {
                 Finish();
             };
 
-            m_btnShareEmail.Click += delegate(object e, EventArgs s) {
+            m_btnShareEmail.Click += delegate(object sender, EventArgs e) {
                 ExecuteOpenSharingActivity();
             };
 
-            m_btnTechDetails.Click += delegate(object e, EventArgs s) {
+            m_btnTechDetails.Click += delegate(object sender, EventArgs e) {
                 ExecuteOpenTechDetailActivity();
             };
 
@@ -168,7 +168,7 @@ namespace BeldaVan
 
                                 // Each handler captures its own gallery item, so a tap opens that
                                 // gallery's images.
-                                rBkg_Layout.Click += delegate(object e, EventArgs s) {
+                                rBkg_Layout.Click += delegate(object sender, EventArgs e) {
                                     Intent itnActivity = new Intent(this, typeof(ImageGalleryActivity));
                                     itnActivity.PutExtra(ParamsInfo.PK_ARTICLE_ID, clrItem.id);
                                     this.StartActivity(itnActivity);

@@ -32,7 +32,7 @@ namespace BeldaVan
         private int m_iPageLimit = 10;
         private bool m_bNoMoreElem = false;
 
-        private ItemsListCategoryShowerAdapter m_ilcCatergoryAdapter;
+        private ItemsListCategoryShowerAdapter m_ilcCategoryAdapter;
 
         private List<TorleLia.CategoryModel> m_lCategoryModelList;
 
@@ -133,18 +133,18 @@ namespace BeldaVan
             // Runs after every earlier request, so pages are asked for in order.
             m_tTask = m_tTask.ContinueWith((Task t) =>
                 {
-                    TorleLia.InformationData id = new TorleLia.InformationData();
+                    TorleLia.InformationData cData = new TorleLia.InformationData();
                     // The server takes the category type as "0" for products and "1" for
                     // applications.
                     if (m_enListType == LIST_CATEGORY.LC_PRODUCTS)
-                        id.AddParam(TorleLia.ParamsInfo.PK_CATTYPE, "0");
+                        cData.AddParam(TorleLia.ParamsInfo.PK_CATTYPE, "0");
                     else
-                        id.AddParam(TorleLia.ParamsInfo.PK_CATTYPE, "1");
+                        cData.AddParam(TorleLia.ParamsInfo.PK_CATTYPE, "1");
 
-                    id.AddParam(TorleLia.ParamsInfo.PK_PAGENUM, m_iCurrentPage.ToString());
-                    id.AddParam(TorleLia.ParamsInfo.PK_PAGELIMIT, "10");
+                    cData.AddParam(TorleLia.ParamsInfo.PK_PAGENUM, m_iCurrentPage.ToString());
+                    cData.AddParam(TorleLia.ParamsInfo.PK_PAGELIMIT, "10");
                     // A local, so a later request cannot overwrite it before this page is shown.
-                    TorleLia.CategoryListResponseResult m_clrResponseResult = (TorleLia.CategoryListResponseResult)TorleLia.FrontController.Instance.Execute(TorleLia.CommandType.COMMANDREQUEST.CR_ASYNC_GETCATEGORY, id);
+                    TorleLia.CategoryListResponseResult m_clrResponseResult = (TorleLia.CategoryListResponseResult)TorleLia.FrontController.Instance.Execute(TorleLia.CommandType.COMMANDREQUEST.CR_ASYNC_GETCATEGORY, cData);
                     
                     Activity.RunOnUiThread(() => 
                     {
@@ -158,8 +158,8 @@ namespace BeldaVan
                                         m_bFirstTime = false;
                                         m_lCategoryModelList = new List<TorleLia.CategoryModel>();
                                         m_lCategoryModelList.AddRange(m_clrResponseResult.data.categories);
-                                        m_ilcCatergoryAdapter = new ItemsListCategoryShowerAdapter(Activity, m_lCategoryModelList);
-                                        m_lListView.Adapter = m_ilcCatergoryAdapter;
+                                        m_ilcCategoryAdapter = new ItemsListCategoryShowerAdapter(Activity, m_lCategoryModelList);
+                                        m_lListView.Adapter = m_ilcCategoryAdapter;
                                     }
                                     else
                                     {
@@ -171,7 +171,7 @@ namespace BeldaVan
                                     if (m_clrResponseResult.data.categories.Count < m_iPageLimit)
                                         m_bNoMoreElem = true;
 
-                                    m_ilcCatergoryAdapter.NotifyDataSetChanged();
+                                    m_ilcCategoryAdapter.NotifyDataSetChanged();
                                     break;
                                 }
                             // Statuses other than these two do nothing beyond closing the HUD.

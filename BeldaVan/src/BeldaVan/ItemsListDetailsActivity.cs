@@ -35,7 +35,7 @@ namespace BeldaVan
     {
         private ListView m_lListView;
         private Task m_tTask;
-        private ItemsListDetailsShowerAdapter m_ilcCatergoryAdapter;
+        private ItemsListDetailsShowerAdapter m_ildItemsAdapter;
         private List<ItemModel> m_lItemsModelList;
         private ImageView m_imgIcon;
         private TextView m_txtTitle;
@@ -139,8 +139,8 @@ namespace BeldaVan
                                 m_bFirstTime = false;
                                 m_lItemsModelList = new List<ItemModel>();
                                 m_lItemsModelList.AddRange(m_clrResponseResult.data.items);
-                                m_ilcCatergoryAdapter = new ItemsListDetailsShowerAdapter(this, m_lItemsModelList);
-                                m_lListView.Adapter = m_ilcCatergoryAdapter;
+                                m_ildItemsAdapter = new ItemsListDetailsShowerAdapter(this, m_lItemsModelList);
+                                m_lListView.Adapter = m_ildItemsAdapter;
                             }
                             else
                             {
@@ -155,7 +155,7 @@ namespace BeldaVan
                                 m_bNoMoreElem = true;
                             }
 
-                            m_ilcCatergoryAdapter.NotifyDataSetChanged();
+                            m_ildItemsAdapter.NotifyDataSetChanged();
                         });
                     break;
 

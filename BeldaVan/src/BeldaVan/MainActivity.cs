@@ -99,7 +99,7 @@ namespace BeldaVan
             RunOnUiThread(() =>
             {
                 FragmentTransaction t = SupportFragmentManager.BeginTransaction();
-                Android.Support.V4.App.Fragment l = null;
+                Android.Support.V4.App.Fragment fFragment = null;
                 bool bAlreadysignIn = false;
                 // Sign-in is judged only by a non-empty stored email, the value
                 // RegistrationActivity saves on success.
@@ -121,7 +121,7 @@ namespace BeldaVan
                         // handlers survive switching between drawer items.
                         if (m_fCatalogWithTabShower == null)
                             m_fCatalogWithTabShower = new CatalogShowerTabsFragment();
-                        l = m_fCatalogWithTabShower;
+                        fFragment = m_fCatalogWithTabShower;
                         break;
                     case Resource.Id.nav_item_HowWeAre:
                         this.SupportActionBar.SetDisplayUseLogoEnabled(false);
@@ -131,7 +131,7 @@ namespace BeldaVan
                             m_fHowWeAre = new WebViewPageFragment();
                             m_fHowWeAre.WebPageID = TorleLia.ParamsInfo.PK_STATIC_HOWWEARE;
                         }
-                        l = m_fHowWeAre;
+                        fFragment = m_fHowWeAre;
                         break;
 
 
@@ -143,7 +143,7 @@ namespace BeldaVan
                             m_fInfoPrivacy = new WebViewPageFragment();
                             m_fInfoPrivacy.WebPageID = TorleLia.ParamsInfo.PK_STATIC_INFO;
                         }
-                        l = m_fInfoPrivacy;
+                        fFragment = m_fInfoPrivacy;
                         break;
                     case Resource.Id.nav_item_Termini:
                         this.SupportActionBar.SetDisplayUseLogoEnabled(false);
@@ -154,7 +154,7 @@ namespace BeldaVan
                             m_fTermsAndConds.WebPageID = TorleLia.ParamsInfo.PK_STATIC_TERMS;
                         }
 
-                        l = m_fTermsAndConds;
+                        fFragment = m_fTermsAndConds;
                         break;
 
 
@@ -174,7 +174,7 @@ namespace BeldaVan
                             this.SupportActionBar.SetWindowTitle(this.Resources.GetString(Resource.String.Header_Title_Settings));
                             if (m_fSettings == null)
                                 m_fSettings = new SettingsFragment();
-                            l = m_fSettings;
+                            fFragment = m_fSettings;
                         }
                         break;
                     case Resource.Id.nav_item_ContactUs:
@@ -193,12 +193,12 @@ namespace BeldaVan
                                 m_fContactUs = new ContactUsFragment();
                                 // Subscribed once, when the fragment is first created, so a
                                 // successful send does not return to the catalog more than once.
-                                m_fContactUs.e_OnSuccess += delegate(object e, System.EventArgs s)
+                                m_fContactUs.e_OnSuccess += delegate(object sender, System.EventArgs e)
                                 {
                                     ChangeFragment(Resource.Id.nav_item_Catalog);
                                 };
                             }
-                            l = m_fContactUs;
+                            fFragment = m_fContactUs;
                         }
                         break;
                     case Resource.Id.nav_item_Notifications:
@@ -206,18 +206,18 @@ namespace BeldaVan
                         this.SupportActionBar.SetWindowTitle(this.Resources.GetString(Resource.String.Header_Title_Notifications));
                         if(m_fNotifications == null)
                             m_fNotifications = new NotificationFragment();
-                        l = m_fNotifications;
+                        fFragment = m_fNotifications;
                         break;
 
                     default:
                         break;
                 }
 
-                // l stays null when the user must register first, so the current fragment stays
-                // until the result comes back.
-                if (l != null)
+                // fFragment stays null when the user must register first, so the current fragment
+                // stays until the result comes back.
+                if (fFragment != null)
                 {
-                    t.Replace(Resource.Id.FragmentContainer, l);
+                    t.Replace(Resource.Id.FragmentContainer, fFragment);
                     t.Commit();
                 }
             });

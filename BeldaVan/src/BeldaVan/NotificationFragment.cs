@@ -34,7 +34,7 @@ namespace BeldaVan
         /// <summary>
         /// Id of a notification to open after loading; empty means open nothing.
         /// </summary>
-        private string m_sNotToOpen = string.Empty;
+        private string m_sNotificationToOpen = string.Empty;
 
         public NotificationFragment()
         {
@@ -45,8 +45,8 @@ namespace BeldaVan
 
         public string NotificationToOpen
         {
-            get { return m_sNotToOpen;}
-            set{ m_sNotToOpen = value;}
+            get { return m_sNotificationToOpen;}
+            set{ m_sNotificationToOpen = value;}
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container,Bundle savedInstanceState)
@@ -136,12 +136,12 @@ namespace BeldaVan
                                 }
                                 // Opens the requested notification once, after the first non-empty
                                 // load that follows the request.
-                                if(!string.IsNullOrEmpty(m_sNotToOpen))
+                                if(!string.IsNullOrEmpty(m_sNotificationToOpen))
                                 {
                                     Android.Content.Intent intent = new Android.Content.Intent(Activity, typeof(WebViewPageNotificationActivity));
-                                    intent.PutExtra(ParamsInfo.PK_NOTFIC_ID, m_sNotToOpen);
+                                    intent.PutExtra(ParamsInfo.PK_NOTFIC_ID, m_sNotificationToOpen);
                                     StartActivity(intent);
-                                    m_sNotToOpen = string.Empty;
+                                    m_sNotificationToOpen = string.Empty;
                                 }
                                 // A short page is the last one, so scrolling to the end stops asking
                                 // for more until a refresh clears it.
@@ -181,9 +181,9 @@ namespace BeldaVan
         private void OnListItemClick(object iSender, AdapterView.ItemClickEventArgs iEvent)
         {
             // The position indexes the same list the adapter shows, so it matches the tapped row.
-            NotificationModel cNot = m_lNotificationsList[iEvent.Position];
+            NotificationModel cNotification = m_lNotificationsList[iEvent.Position];
             Android.Content.Intent intent = new Android.Content.Intent(Activity, typeof(WebViewPageNotificationActivity));
-            intent.PutExtra(ParamsInfo.PK_NOTFIC_ID, cNot.id);
+            intent.PutExtra(ParamsInfo.PK_NOTFIC_ID, cNotification.id);
             StartActivity(intent);
         }
 

@@ -114,14 +114,14 @@ namespace BeldaVan
                 AndroidHUD.AndHUD.Shared.Show(this, this.Resources.GetString(Resource.String.MessageOperationISInProgress), -1, AndroidHUD.MaskType.Black);
                 m_tTask = m_tTask.ContinueWith((Task t) =>
                 {
-                    TorleLia.InformationData id = new TorleLia.InformationData();
-                    id.AddParam(TorleLia.ParamsInfo.PK_EMAIL, m_txtEmail.Text);
-                    id.AddParam(TorleLia.ParamsInfo.PK_USERSTYPE, m_iJobType.ToString());
+                    TorleLia.InformationData cData = new TorleLia.InformationData();
+                    cData.AddParam(TorleLia.ParamsInfo.PK_EMAIL, m_txtEmail.Text);
+                    cData.AddParam(TorleLia.ParamsInfo.PK_USERSTYPE, m_iJobType.ToString());
                     ISharedPreferences prefs = PreferenceManager.GetDefaultSharedPreferences(this);
                     // The stored push id is sent with the sign-up; it is empty when none is saved.
                     string strPushID = prefs.GetString(TorleLia.ParamsInfo.PK_PUSHID, string.Empty);
-                    id.AddParam(TorleLia.ParamsInfo.PK_PUSHID, strPushID);
-                    TorleLia.SignInResponseResult clrr = (TorleLia.SignInResponseResult)TorleLia.FrontController.Instance.Execute(TorleLia.CommandType.COMMANDREQUEST.CR_ASYNC_SIGNIN, id);
+                    cData.AddParam(TorleLia.ParamsInfo.PK_PUSHID, strPushID);
+                    TorleLia.SignInResponseResult clrr = (TorleLia.SignInResponseResult)TorleLia.FrontController.Instance.Execute(TorleLia.CommandType.COMMANDREQUEST.CR_ASYNC_SIGNIN, cData);
                     RunOnUiThread(()=>
                         {
                             AndroidHUD.AndHUD.Shared.Dismiss(this);

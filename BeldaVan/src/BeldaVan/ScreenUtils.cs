@@ -89,10 +89,10 @@ namespace BeldaVan
         /// <param name="iMetrics">My metrics.</param>
         public static bool IsTablet(DisplayMetrics iMetrics)
         {
-            int iWidth = ConvertPixelsToDp(iMetrics.WidthPixels, iMetrics.Density);
+            int m_iWidth = ConvertPixelsToDp(iMetrics.WidthPixels, iMetrics.Density);
 
             // Wider than 590 dp counts as a tablet; 1080 px at density 3 is 360 dp, a phone.
-            if (iWidth > 590)
+            if (m_iWidth > 590)
                 return true;
 
             return false;

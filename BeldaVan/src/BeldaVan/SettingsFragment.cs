@@ -64,9 +64,9 @@ namespace BeldaVan
                 m_btnJobUndo.Visibility = ViewStates.Gone;
                 m_spLanguage = m_vView.FindViewById<EditText>(Resource.Id.spinLanguages);
                 m_btnSelectLanguage = m_vView.FindViewById<Button>(Resource.Id.btnSelectLanguages);
-                m_btnSelectJob.Click += delegate(object e, EventArgs s) { this.ShowJobPicker(); };
-                m_btnSelectLanguage.Click += delegate(object e, EventArgs s) { this.ShowLanguagePicker(); };
-                m_btnSendSettings.Click += delegate(object e, EventArgs s) { this.ExecuteSendSettings(); };
+                m_btnSelectJob.Click += delegate(object sender, EventArgs e) { this.ShowJobPicker(); };
+                m_btnSelectLanguage.Click += delegate(object sender, EventArgs e) { this.ShowLanguagePicker(); };
+                m_btnSendSettings.Click += delegate(object sender, EventArgs e) { this.ExecuteSendSettings(); };
 
                 // Filling runs only after every handler is attached, so a fast response already
                 // finds the fields ready.
@@ -103,13 +103,13 @@ namespace BeldaVan
                     {
                         case ResponseResult.RESPONDSTATUS.RS_SUCCESS:
                             ISharedPreferences settings = Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(Activity);
-                            string lang = settings.GetString (ParamsInfo.PK_EMAIL, String.Empty);
+                            string email = settings.GetString (ParamsInfo.PK_EMAIL, String.Empty);
                             string language = settings.GetString (ParamsInfo.PK_LANG, String.Empty);
                             // "-1" as the default keeps int.Parse from failing when no job was
                             // ever saved, and leaves the job unselected.
                             string jobType = settings.GetString (ParamsInfo.PK_USERSTYPE, "-1");
                             string jobTypeDesc = settings.GetString (ParamsInfo.PK_USERSTYPE_DESC, String.Empty);
-                            m_txtEmail.Text = lang;
+                            m_txtEmail.Text = email;
                             m_spJob.Text = jobTypeDesc;
                             m_iJobType = int.Parse(jobType);
 
@@ -144,7 +144,7 @@ namespace BeldaVan
 
                             // Attached only after a successful load; every successful reload adds
                             // one more handler, and undo is idempotent, so repeats do no harm.
-                            m_btnJobUndo.Click += delegate(object e, EventArgs s) { this.ExecuteUndoJob(); };
+                            m_btnJobUndo.Click += delegate(object sender, EventArgs e) { this.ExecuteUndoJob(); };
                             break;
                         // Other statuses show nothing; only a lost connection offers a retry.
                         case ResponseResult.RESPONDSTATUS.RS_CONNECTION_ERROR:
@@ -240,11 +240,11 @@ namespace BeldaVan
         /// </summary>
         private void RestartApp()
         {
-            var launchPintent = new Intent (Activity, typeof(SplashActivity));
+            var launchIntent = new Intent (Activity, typeof(SplashActivity));
             const int RESTART_ID = 1000;
             // UpdateCurrent reuses any pending intent with the same request code instead of
             // stacking a second one.
-            Android.App.PendingIntent intent = Android.App.PendingIntent.GetActivity(Activity, RESTART_ID, launchPintent, Android.App.PendingIntentFlags.UpdateCurrent);
+            Android.App.PendingIntent intent = Android.App.PendingIntent.GetActivity(Activity, RESTART_ID, launchIntent, Android.App.PendingIntentFlags.UpdateCurrent);
             Android.App.AlarmManager manager = (Android.App.AlarmManager) Activity.GetSystemService(Context.AlarmService);
             manager.Set(Android.App.AlarmType.Rtc, System.DateTimeOffset.Now.ToUnixTimeMilliseconds() + 100, intent);
             // Nothing after this line runs; the alarm set above is what brings the app back.

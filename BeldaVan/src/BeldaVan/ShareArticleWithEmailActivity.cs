@@ -62,7 +62,7 @@ namespace BeldaVan
             m_txtInfoPrivacy = FindViewById<TextView>(Resource.Id.txt_sharing_privacy);
 
             // Opens the privacy information page, which the user must accept through the checkbox.
-            m_txtInfoPrivacy.Click += (object e, EventArgs s) =>
+            m_txtInfoPrivacy.Click += (object sender, EventArgs e) =>
             {
                 Intent show = new Intent(this, typeof(WebViewPageGenericActivity));
                 show.PutExtra(ParamsInfo.PK_STATIC_TYPE, ParamsInfo.PK_STATIC_INFO);
@@ -81,7 +81,7 @@ namespace BeldaVan
 
             m_txtEmailFrom.Text = locallyEmail;
 
-            m_btnSend.Click += (object e, EventArgs s) =>
+            m_btnSend.Click += (object sender, EventArgs e) =>
             { 
                 ExecuteSendSharing();
             };

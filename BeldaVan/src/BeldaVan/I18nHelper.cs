@@ -28,10 +28,9 @@ namespace BeldaVan
         {
             get
             {
-                var javaLocale = Java.Util.Locale.Default;
                 // Locale.ToString gives the language and country joined by an underscore, for
                 // example it_IT.
-                return (javaLocale).ToString();
+                return Java.Util.Locale.Default.ToString();
             }
         }
 
@@ -44,11 +43,11 @@ namespace BeldaVan
         {
 			// Only these two full codes are shortened to the bare language; any other code is used
 			// as given, lowercased.
-			if(i_LangCode == "en_GB")
+			if(i_LangCode == TorleLia.ParamsInfo.PV_LANG_EN)
             {
                 i_LangCode = "en";
             }
-            else if (i_LangCode == "it_IT")
+            else if (i_LangCode == TorleLia.ParamsInfo.PV_LANG_IT)
             {
                 i_LangCode = "it";
             }

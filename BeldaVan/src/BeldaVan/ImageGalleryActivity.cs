@@ -108,7 +108,7 @@ namespace BeldaVan
                 , this.Resources.GetString(Resource.String.nowifimsg)
                 , MaskType.None
                 , new TimeSpan(90, 90, 90, 90)
-                , new Action(OnOkMessageClick)
+                , OnOkMessageClick
                 , null);
         }
 
@@ -157,7 +157,7 @@ namespace BeldaVan
 
         private bool IsViewPagerActive()
         {
-            return viewPager != null && viewPager != null;
+            return viewPager != null;
         }
     
 

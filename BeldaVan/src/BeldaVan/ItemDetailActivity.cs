@@ -196,7 +196,7 @@ namespace BeldaVan
                 , this.Resources.GetString(Resource.String.nowifimsg)
                 , MaskType.None
                 , new TimeSpan(90, 90, 90, 90)
-                , new Action(OnOkMessageClick)
+                , OnOkMessageClick
                 , null);
         }
 

@@ -142,7 +142,7 @@ namespace BeldaVan
                         cData.AddParam(TorleLia.ParamsInfo.PK_CATTYPE, "1");
 
                     cData.AddParam(TorleLia.ParamsInfo.PK_PAGENUM, m_iCurrentPage.ToString());
-                    cData.AddParam(TorleLia.ParamsInfo.PK_PAGELIMIT, "10");
+                    cData.AddParam(TorleLia.ParamsInfo.PK_PAGELIMIT, TorleLia.ParamsInfo.PV_PAGELIMIT);
                     // A local, so a later request cannot overwrite it before this page is shown.
                     TorleLia.CategoryListResponseResult m_clrResponseResult = (TorleLia.CategoryListResponseResult)TorleLia.FrontController.Instance.Execute(TorleLia.CommandType.COMMANDREQUEST.CR_ASYNC_GETCATEGORY, cData);
                     

@@ -119,9 +119,9 @@ namespace BeldaVan
             {
                 InformationData clrInfoData = new InformationData();
                 clrInfoData.AddParam(ParamsInfo.PK_PAGENUM, m_iCurrentPage.ToString());
-                // The page size is sent as a literal "10"; keep it in step with m_iPageLimit, or
-                // the end-of-list check misreads a full page.
-                clrInfoData.AddParam(ParamsInfo.PK_PAGELIMIT, "10");
+                // The page size sent must stay in step with m_iPageLimit, or the end-of-list check
+                // misreads a full page.
+                clrInfoData.AddParam(ParamsInfo.PK_PAGELIMIT, ParamsInfo.PV_PAGELIMIT);
                 clrInfoData.AddParam(ParamsInfo.PK_ARTICLE_ID, this.Intent.GetStringExtra(ParamsInfo.PK_CAT_ID));
                 // A local, so a later request cannot overwrite it before this page is shown.
                 ItemListResponseResult m_clrResponseResult = FrontController.Instance.Execute(CommandType.COMMANDREQUEST.CR_ASYNC_GETITEMLIST, clrInfoData) as ItemListResponseResult;
@@ -183,7 +183,7 @@ namespace BeldaVan
                 , this.Resources.GetString(Resource.String.nowifimsg)
                 , MaskType.None
                 , new TimeSpan(90, 90, 90, 90)
-                , new Action(OnOkMessageClick)
+                , OnOkMessageClick
                 , null);
         }
 

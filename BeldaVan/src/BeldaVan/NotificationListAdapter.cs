@@ -71,12 +71,12 @@ namespace BeldaVan
                 iConvertView = m_aContext.LayoutInflater.Inflate(Resource.Layout.item_row_notification_activity, null);
 
                 m_holder = new ItemNotificationHolder();
-                m_holder.Day = (TextView)iConvertView.FindViewById<TextView>(Resource.Id.tv_day);
-                m_holder.MonthYear = (TextView)iConvertView.FindViewById<TextView>(Resource.Id.tv_monthyear);
-                m_holder.Hour = (TextView)iConvertView.FindViewById<TextView>(Resource.Id.tv_time);
-                m_holder.Description = (TextView)iConvertView.FindViewById<TextView>(Resource.Id.tv_title);
+                m_holder.Day = iConvertView.FindViewById<TextView>(Resource.Id.tv_day);
+                m_holder.MonthYear = iConvertView.FindViewById<TextView>(Resource.Id.tv_monthyear);
+                m_holder.Hour = iConvertView.FindViewById<TextView>(Resource.Id.tv_time);
+                m_holder.Description = iConvertView.FindViewById<TextView>(Resource.Id.tv_title);
 
-                iConvertView.Tag = (Java.Lang.Object)m_holder;
+                iConvertView.Tag = m_holder;
             }
             else
             {

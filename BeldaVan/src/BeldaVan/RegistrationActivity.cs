@@ -130,8 +130,7 @@ namespace BeldaVan
                                 case TorleLia.ResponseResult.RESPONDSTATUS.RS_SUCCESS:
                                     {
                                         AndroidHUD.AndHUD.Shared.ShowSuccess(this, this.Resources.GetString(Resource.String.MessageYouAreSignedIn), AndroidHUD.MaskType.None, null, OnRegistrationCompleted);
-                                        ISharedPreferences prefs2 = PreferenceManager.GetDefaultSharedPreferences(this);
-                                        ISharedPreferencesEditor editor = prefs2.Edit();
+                                        ISharedPreferencesEditor editor = prefs.Edit();
                                         editor.PutString(TorleLia.ParamsInfo.PK_USERID, clrr.data.iduser);
                                         // Saving the email is what MainActivity checks to count
                                         // the user as signed in.

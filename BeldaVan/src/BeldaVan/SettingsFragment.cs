@@ -181,10 +181,9 @@ namespace BeldaVan
                     cData.AddParam (ParamsInfo.PK_USERID, userID);
                     cData.AddParam (ParamsInfo.PK_NEW_LANG, lang);
                     cData.AddParam (ParamsInfo.PK_OS_ID, ParamsInfo.PV_OS_ANDROID);
-                    ISharedPreferences settings = Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(Activity);
                     // The stored Solnetra id is sent along so the server can keep linking this
                     // device to the user.
-                    string oldSolnetraID = settings.GetString(ParamsInfo.PK_PUSHID, string.Empty);
+                    string oldSolnetraID = prefs.GetString(ParamsInfo.PK_PUSHID, string.Empty);
                     cData.AddParam(ParamsInfo.PK_PUSHID, oldSolnetraID);
                     ResponseResult SettingsResponse = FrontController.Instance.Execute (CommandType.COMMANDREQUEST.CR_ASYNC_SENDSETTINGS, cData);
                     this.Activity.RunOnUiThread(()=>{

@@ -127,7 +127,7 @@ namespace BeldaVan
                     ResponseResult result = FrontController.Instance.Execute(CommandType.COMMANDREQUEST.CR_ASYNC_SHAREARTICLEEMAIL,
                         infData);
 
-                    (this as Activity).RunOnUiThread(() =>
+                    RunOnUiThread(() =>
                     {
                         AndHUD.Shared.Dismiss(this);
                         // Statuses other than success and connection error only close the wait

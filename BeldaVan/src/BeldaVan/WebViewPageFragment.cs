@@ -94,7 +94,7 @@ namespace BeldaVan
                     infData);
 
                 // Once the fragment is detached there is no activity, and nothing is left to show.
-                (this.Activity as Activity)?.RunOnUiThread(() =>
+                this.Activity?.RunOnUiThread(() =>
                 {
                     AndHUD.Shared.Dismiss(this.Activity);
 

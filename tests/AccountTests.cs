@@ -6,8 +6,8 @@ using Xunit;
 namespace Lorvozo.Tests
 {
     /// <summary>
-    /// Jobs 8 to 12: static pages, registration, sharing an article, settings, contact us; then
-    /// the checks the forms make and when settings restart the app.
+    /// Static pages, registration, sharing an article, settings, contact us; then the checks the
+    /// forms make and when settings restart the app.
     /// </summary>
     public class AccountTests : AppTest
     {

@@ -3,7 +3,7 @@ using Xunit;
 namespace Lorvozo.Tests
 {
     /// <summary>
-    /// Job 2: the main screen's drawer and the pages it opens.
+    /// The main screen's drawer and the pages it opens.
     /// </summary>
     public class DrawerTests : AppTest
     {
@@ -31,8 +31,8 @@ namespace Lorvozo.Tests
     }
 
     /// <summary>
-    /// Job 3: the catalog's two tabs of categories, page by page; and the connection error every
-    /// screen of the catalog offers to retry.
+    /// The catalog's two tabs of categories, page by page; and the connection error every screen
+    /// of the catalog offers to retry.
     /// </summary>
     public class CatalogTests : AppTest
     {
@@ -104,7 +104,7 @@ namespace Lorvozo.Tests
     }
 
     /// <summary>
-    /// Job 4: a category's items.
+    /// A category's items.
     /// </summary>
     public class CategoryTests : AppTest
     {
@@ -130,7 +130,7 @@ namespace Lorvozo.Tests
     }
 
     /// <summary>
-    /// Jobs 5 to 7: an article, its image galleries and its tech table.
+    /// An article, its image galleries and its tech table.
     /// </summary>
     public class ArticleTests : AppTest
     {

@@ -7,7 +7,7 @@ using Xunit;
 namespace Lorvozo.Tests
 {
     /// <summary>
-    /// Jobs 13 and 14: the notifications page and a push received; then a push with no custom data.
+    /// The notifications page and a push received; then a push with no custom data.
     /// </summary>
     public class PushTests : AppTest
     {

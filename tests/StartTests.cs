@@ -3,7 +3,7 @@ using Xunit;
 namespace Lorvozo.Tests
 {
     /// <summary>
-    /// Job 1: the start, from the launcher to the main screen.
+    /// The start, from the launcher to the main screen.
     /// </summary>
     public class StartTests : AppTest
     {

@@ -153,7 +153,7 @@ namespace BeldaVan
 
                                 TextView txtview_label = clrView.FindViewById<TextView>(Resource.Id.igdl_txtview_label);
                                 ImageView img_icon_gallery = clrView.FindViewById<ImageView>(Resource.Id.aldl_img_icon);
-                                LinearLayout lLayout_LinearLayout = clrView.FindViewById<LinearLayout>(Resource.Id.igdl_llayout_background); 
+                                LinearLayout lLayoutBackground = clrView.FindViewById<LinearLayout>(Resource.Id.igdl_llayout_background); 
                                 RelativeLayout rBkg_Layout = clrView.FindViewById<RelativeLayout>(Resource.Id.idl_bkg_layout); 
 
                                 if(ScreenUtils.IsTablet(Resources.DisplayMetrics))
@@ -163,7 +163,7 @@ namespace BeldaVan
                                 }
 
                                 txtview_label.Text = clrItem.label;
-                                lLayout_LinearLayout.SetBackgroundColor(global::Android.Graphics.Color.ParseColor(clrItem.color1));
+                                lLayoutBackground.SetBackgroundColor(global::Android.Graphics.Color.ParseColor(clrItem.color1));
                                 ImageLoader.Instance.DisplayImage( clrItem.img, img_icon_gallery );
 
                                 // Each handler captures its own gallery item, so a tap opens that
